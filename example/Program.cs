@@ -23,11 +23,13 @@ public static class Program
         Engine.Frame(FrameTime);
         string line;
         while ((line = Console.ReadLine()) != null)
-            Run(line.Split(' ', StringSplitOptions.RemoveEmptyEntries));
+            Run(line);
     }
 
-    static void Run(string[] words)
+    /// <summary>One command line.</summary>
+    public static void Run(string line)
     {
+        string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
         switch (words.FirstOrDefault())
         {
             case null:

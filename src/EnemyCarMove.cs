@@ -227,7 +227,7 @@ public class EnemyCarMove : MonoBehaviour
             }
 
         }
-        // The last two bands test the player's x, not the enemy's.
+        // Mirrors the left side: every band tests the enemy's x.
         if(coll.gameObject.tag == "carRight" && NosController.nosPickupValue !=3 && DinamiteController.DinamitePickupValue!=1){
             Vector3 playerCarPos = playerCarTransform.position;
             if(gameObject.transform.position.x >=-6 && gameObject.transform.position.x <=-3.6)
@@ -243,13 +243,13 @@ public class EnemyCarMove : MonoBehaviour
                 playerCarTransform.position = new Vector3(0, playerCarTransform.position.y, playerCarTransform.position.z);
                 gameObject.transform.position = new Vector3(gameObject.transform.position.x +3 ,gameObject.transform.position.y, gameObject.transform.position.z );
             }
-            else if (playerCarPos.x >=1.2 && playerCarPos.x <=3.6)
+            else if (gameObject.transform.position.x >=1.2 && gameObject.transform.position.x <=3.6)
             {
                 playerCarTransform.position = new Vector3(3, playerCarTransform.position.y, playerCarTransform.position.z);
                  gameObject.transform.position = new Vector3(gameObject.transform.position.x +3 ,gameObject.transform.position.y, gameObject.transform.position.z );
                 
             }
-             else if (playerCarPos.x >=3.6 && playerCarPos.x <=6)
+             else if (gameObject.transform.position.x >=3.6 && gameObject.transform.position.x <=6)
             {
                 playerCarTransform.position = new Vector3(6, playerCarTransform.position.y, playerCarTransform.position.z);
                 gameObject.GetComponent<EnemyCarMove>().enabled = false;

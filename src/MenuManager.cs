@@ -166,7 +166,7 @@ public class MenuManager : MonoBehaviour
 
     /// <summary>
     /// The saved "point" total is a float. The static count from the matching game-over manager is
-    /// added to it and written back.
+    /// added to it and written back, then cleared so that it is added once.
     /// </summary>
     public void AddCoinPoints()
     {
@@ -176,6 +176,8 @@ public class MenuManager : MonoBehaviour
             addCoinPoint = GameOverManager1.addNoOfCoin + PlayerPrefs.GetFloat("point", 0);
 
             PlayerPrefs.SetFloat("point", addCoinPoint);
+
+            GameOverManager1.addNoOfCoin = 0;
 
             coinText.text = "" + PlayerPrefs.GetFloat("point", 0);
 
@@ -188,6 +190,8 @@ public class MenuManager : MonoBehaviour
 
             PlayerPrefs.SetFloat("point", addCoinPoint);
 
+            GameOverManager2.addNoOfCoin = 0;
+
             coinText.text = "" + PlayerPrefs.GetFloat("point", 0);
 
         }
@@ -198,6 +202,8 @@ public class MenuManager : MonoBehaviour
             addCoinPoint = GameOverManager3.addNoOfCoin + PlayerPrefs.GetFloat("point", 0);
 
             PlayerPrefs.SetFloat("point", addCoinPoint);
+
+            GameOverManager3.addNoOfCoin = 0;
 
             coinText.text = "" + PlayerPrefs.GetFloat("point", 0);
 
@@ -228,6 +234,8 @@ public class MenuManager : MonoBehaviour
 
             PlayerPrefs.SetFloat("DestroyVehiclePoint", addDestroyVehiclePoint);
 
+            GameOverManager1.addNoOfDestroyVehicle = 0;
+
             destroyText.text = "" + PlayerPrefs.GetFloat("DestroyVehiclePoint", 0);
 
         }
@@ -239,6 +247,8 @@ public class MenuManager : MonoBehaviour
 
             PlayerPrefs.SetFloat("DestroyVehiclePoint", addDestroyVehiclePoint);
 
+            GameOverManager2.addNoOfDestroyVehicle = 0;
+
             destroyText.text = "" + PlayerPrefs.GetFloat("DestroyVehiclePoint", 0);
 
         }
@@ -249,6 +259,8 @@ public class MenuManager : MonoBehaviour
             addDestroyVehiclePoint = GameOverManager3.addNoOfDestroyVehicle + PlayerPrefs.GetFloat("DestroyVehiclePoint", 0);
 
             PlayerPrefs.SetFloat("DestroyVehiclePoint", addDestroyVehiclePoint);
+
+            GameOverManager3.addNoOfDestroyVehicle = 0;
 
             destroyText.text = "" + PlayerPrefs.GetFloat("DestroyVehiclePoint", 0);
 
