@@ -143,9 +143,12 @@ namespace UnityEngine
             builders[SceneName]();
         }
 
-        /// <summary>Enabled behaviours of active objects, each checked again when its turn comes.</summary>
+        /// <summary>
+        /// The scene's behaviours as the pass begins, each taken when its turn comes if it is enabled
+        /// on an active object then: one activated earlier in the pass is called in it.
+        /// </summary>
         static IEnumerable<MonoBehaviour> Behaviours() =>
-            ActiveObjects().SelectMany(o => o.components).OfType<MonoBehaviour>().ToList()
+            objects.SelectMany(o => o.components).OfType<MonoBehaviour>().ToList()
                 .Where(b => b.enabled && b.gameObject.activeInHierarchy);
 
         static bool Advance(Routine routine)
