@@ -97,10 +97,9 @@ public static class Program
         else
         {
             // The click's frame, and the new scene's first frame (its Start) when it loads one.
-            string scene = Engine.SceneName;
             method.Invoke(target, null);
             Engine.Frame(FrameTime);
-            if (Engine.SceneName != scene)
+            if (!Engine.Objects.Contains(((Component)target).gameObject))
                 Engine.Frame(FrameTime);
         }
     }
