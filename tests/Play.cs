@@ -1,7 +1,10 @@
+using System;
+using System.IO;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
+using Object = UnityEngine.Object;
 
 // The game's scripts share static state, as in Unity: one test at a time.
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
@@ -13,17 +16,26 @@ static class Play
 
     static Play() => Scenes.Register();
 
-    /// <summary>A new player: nothing saved, no video, time running.</summary>
+    /// <summary>
+    /// A new player: nothing saved, no run to add, no track played, no video, time running. The last
+    /// test's scene is left first, for the empty one, so that its scripts don't see the new state.
+    /// </summary>
     public static void Fresh()
     {
+        SceneManager.LoadScene("SelectCar");
+        Engine.Frame(0);
         PlayerPrefs.DeleteAll();
+        GameOverManager1.addNoOfCoin = GameOverManager2.addNoOfCoin = GameOverManager3.addNoOfCoin = 0;
+        GameOverManager1.addNoOfDestroyVehicle = GameOverManager2.addNoOfDestroyVehicle = GameOverManager3.addNoOfDestroyVehicle = 0;
+        MenuManager.SceneNumber = 0;
         vunglead.VungleAndroid.videoAvailable = false;
         Time.timeScale = 1;
     }
 
-    /// <summary>Loads the scene at the end of a frame, then runs its first frame.</summary>
+    /// <summary>Loads the scene at the end of a frame, then runs its first frame; the same traffic each time.</summary>
     public static void Load(string scene)
     {
+        UnityEngine.Random.InitState(1);
         SceneManager.LoadScene(scene);
         Engine.Frame(0);
         Engine.Frame(FrameTime);
@@ -40,6 +52,38 @@ static class Play
         for (int i = 0; i < count; i++)
             Engine.Frame(FrameTime);
     }
+
+    /// <summary>What the game printed while the action ran.</summary>
+    public static string Printed(Action action)
+    {
+        TextWriter console = Console.Out;
+        StringWriter printed = new StringWriter();
+        Console.SetOut(printed);
+        try
+        {
+            action();
+        }
+        finally
+        {
+            Console.SetOut(console);
+        }
+        return printed.ToString();
+    }
+
+    /// <summary>Stops the generators and clears the road, so that only what a test places comes at the car.</summary>
+    public static void Quiet()
+    {
+        Object.FindObjectOfType<EnemyCarGenrator>().enabled = false;
+        Object.FindObjectOfType<CoinGenrator>().enabled = false;
+        Find("NosGenrator").GetComponent<NosGenrator>().enabled = false;
+        Find("DinamiteGenrator").GetComponent<NosGenrator>().enabled = false;
+        foreach (GameObject clone in Engine.Objects.Where(o => o.name.EndsWith("(Clone)")).ToList())
+            Object.Destroy(clone);
+        Frames(1);
+    }
+
+    /// <summary>A pickup prefab placed just ahead of the car, in its lane.</summary>
+    public static GameObject Ahead(GameObject prefab) => Object.Instantiate(prefab, new Vector3(Car.position.x, 1, 4), Quaternion.identity);
 
     public static GameObject Find(string name) => Engine.Objects.First(o => o.name == name);
 
