@@ -29,12 +29,11 @@ public static class Scenes
 
     static Text Label(string name, bool active = true, GameObject parent = null) => Make(name, active, parent).AddComponent<Text>();
 
-    static BoxCollider Box(GameObject obj, Vector3 size, bool trigger = false)
+    static void Box(GameObject obj, Vector3 size, bool trigger = false)
     {
         BoxCollider box = obj.AddComponent<BoxCollider>();
         box.size = size;
         box.isTrigger = trigger;
-        return box;
     }
 
     /// <summary>A pickup moving with PowerMove, caught by the car's colliders through its trigger.</summary>
