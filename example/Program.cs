@@ -12,11 +12,10 @@ using UnityEngine.UI;
 /// </summary>
 public static class Program
 {
-    const float FrameTime = 1 / 30f;
+    public const float FrameTime = 1 / 30f;
 
     public static void Main()
     {
-        CultureInfo.DefaultThreadCurrentCulture = CultureInfo.InvariantCulture;
         CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
         Scenes.Register();
         SceneManager.LoadScene("Menu");

@@ -12,8 +12,6 @@ using Object = UnityEngine.Object;
 /// <summary>Plays the example's scenes: loads them by name, runs frames and the example's commands.</summary>
 static class Play
 {
-    public const float FrameTime = 1 / 30f;
-
     static Play() => Scenes.Register();
 
     /// <summary>
@@ -38,7 +36,7 @@ static class Play
         UnityEngine.Random.InitState(1);
         SceneManager.LoadScene(scene);
         Engine.Frame(0);
-        Engine.Frame(FrameTime);
+        Engine.Frame(Program.FrameTime);
     }
 
     public static void Run(params string[] commands)
@@ -50,7 +48,7 @@ static class Play
     public static void Frames(int count)
     {
         for (int i = 0; i < count; i++)
-            Engine.Frame(FrameTime);
+            Engine.Frame(Program.FrameTime);
     }
 
     /// <summary>What the game printed while the action ran.</summary>
