@@ -7,18 +7,18 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
 /// <summary>
-/// Does Unity's part: loads the Menu scene and plays the game's scenes from commands read one a
+/// Does Unity's part: loads the scene named by the first argument (the Menu when none is given) and plays the game's scenes from commands read one a
 /// line from standard input, printing what the game prints and what `show` asks for.
 /// </summary>
 public static class Program
 {
     public const float FrameTime = 1 / 30f;
 
-    public static void Main()
+    public static void Main(string[] args)
     {
         CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
         Scenes.Register();
-        SceneManager.LoadScene("Menu");
+        SceneManager.LoadScene(args.FirstOrDefault() ?? "Menu");
         Engine.Frame(FrameTime);
         string line;
         while ((line = Console.ReadLine()) != null)
