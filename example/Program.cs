@@ -118,7 +118,7 @@ public static class Program
                 line += " at " + obj.transform.position;
             Console.WriteLine(line);
         }
-        var clones = active.Where(o => o.name.EndsWith("(Clone)")).GroupBy(o => o.name).OrderBy(g => g.Key).Select(g => $"{g.Count()} {g.Key}");
-        Console.WriteLine("clones: " + (clones.Any() ? string.Join(", ", clones) : "none"));
+        foreach (GameObject clone in active.Where(o => o.name.EndsWith("(Clone)")).OrderBy(o => o.transform.position.z))
+            Console.WriteLine(clone.name + " at " + clone.transform.position);
     }
 }
