@@ -229,7 +229,6 @@ public class EnemyCarMove : MonoBehaviour
         }
         // Mirrors the left side: every band tests the enemy's x.
         if(coll.gameObject.tag == "carRight" && NosController.nosPickupValue !=3 && DinamiteController.DinamitePickupValue!=1){
-            Vector3 playerCarPos = playerCarTransform.position;
             if(gameObject.transform.position.x >=-6 && gameObject.transform.position.x <=-3.6)
             {
             }
