@@ -56,11 +56,14 @@ public class CarController : MonoBehaviour
         }
         if (touchEnable)
         {
-            // Holding a touch steers continuously and cancels any lane move in progress.
-            if (((Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Began) || (Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Moved)))
+            // Holding a touch, moving or still, steers continuously and cancels any lane move in
+            // progress with its target lane.
+            if (((Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Began) || (Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Moved) || (Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Stationary)))
             {
                 rightMove = false;
                 leftMove = false;
+                pos1Right = pos2Right = pos3Right = pos4Right = pos5Right = false;
+                pos1Left = pos2Left = pos3Left = pos4Left = pos5Left = false;
 
                 // Counts down only while the touch is held, so timer measures hold time.
                 timer -= Time.deltaTime;

@@ -18,6 +18,7 @@ namespace UnityEngine
     {
         Began,
         Moved,
+        Stationary,
         Ended,
     }
 

@@ -40,6 +40,23 @@ public class TrackTests
         Frames(10);
         Assert.Equal(-6f, Car.position.x);
 
+        // A touch during a glide cancels it with its target lane, so a later glide goes one lane.
+        Run("tap right", "tap left");
+        Frames(10);
+        Car.position = new Vector3(0, 2, 0);
+        Run("tap right");
+        Frames(10);
+        Assert.Equal(3.01f, Car.position.x);
+
+        // A finger held still steers as a moving one does.
+        Vector2 left = new Vector2(Screen.width / 4, Screen.height / 2);
+        foreach (TouchPhase phase in new[] { TouchPhase.Began, TouchPhase.Stationary, TouchPhase.Stationary, TouchPhase.Stationary, TouchPhase.Ended })
+        {
+            Engine.Touch(phase, left);
+            Frames(1);
+        }
+        Assert.Equal(-3f, Car.position.x);
+
         Run("click CarController.PointerDownLeft", "click CarController.PointerDownRight");
         Assert.Equal(0.9f, Find("LeftButton").transform.localScale.x);
         Assert.Equal(-0.9f, Find("RightButton").transform.localScale.x);
