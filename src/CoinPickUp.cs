@@ -7,6 +7,7 @@ public class CoinPickUp : MonoBehaviour
     public AudioSource audioSource;
     public AudioClip audioClip;
     public GameObject playEffect1, playEffect2;
+    private bool pickedUp;
     // Use this for initialization
     void Start()
     {
@@ -21,10 +22,11 @@ public class CoinPickUp : MonoBehaviour
     }
     void OnTriggerEnter(Collider coll)
     {
-        // Any of the five car collider tags scores, so one coin may touch several colliders before
-        // being destroyed.
-        if (coll.gameObject.tag == "carFront" || coll.gameObject.tag == "carLeft" || coll.gameObject.tag == "carRight" || coll.gameObject.tag == "carLeftCorner" || coll.gameObject.tag == "carRightCorner")
+        // Any of the five car collider tags scores, once: one coin may touch several colliders
+        // before being destroyed.
+        if (!pickedUp && (coll.gameObject.tag == "carFront" || coll.gameObject.tag == "carLeft" || coll.gameObject.tag == "carRight" || coll.gameObject.tag == "carLeftCorner" || coll.gameObject.tag == "carRightCorner"))
         {
+            pickedUp = true;
             scoremanager.addScore(scoreToGive);
             Instantiate(playEffect1, transform.position, transform.rotation);
             Instantiate(playEffect2, transform.position, transform.rotation);

@@ -7,12 +7,14 @@ using UnityEngine;
 public class NosController : MonoBehaviour
 {
     public static int nosPickupValue;
+    private bool pickedUp;
 
     void OnTriggerEnter(Collider coll)
     {
-        // The same five car collider tags as CoinPickUp.
-        if (coll.gameObject.tag == "carFront" || coll.gameObject.tag == "carLeft" || coll.gameObject.tag == "carRight" || coll.gameObject.tag == "carLeftCorner" || coll.gameObject.tag == "carRightCorner")
+        // The same five car collider tags as CoinPickUp, counted once.
+        if (!pickedUp && (coll.gameObject.tag == "carFront" || coll.gameObject.tag == "carLeft" || coll.gameObject.tag == "carRight" || coll.gameObject.tag == "carLeftCorner" || coll.gameObject.tag == "carRightCorner"))
         {
+            pickedUp = true;
             nosPickupValue++;
             Destroy(gameObject);
         }

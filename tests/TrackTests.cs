@@ -151,7 +151,8 @@ public class TrackTests
         Fresh();
         Load("GamePlay");
         Quiet();
-        GameObject coin = Ahead(Object.FindObjectOfType<CoinGenrator>().coin[0]);
+        GameObject prefab = Object.FindObjectOfType<CoinGenrator>().coin[0];
+        GameObject coin = Ahead(prefab);
         Frames(2);
         Assert.Equal(" 2", Text("ScoreManager"));
         Assert.DoesNotContain(coin, Engine.Objects);
@@ -160,6 +161,11 @@ public class TrackTests
         Assert.Equal("coin", sound.clip.name);
         Assert.Equal(1, Count("CoinEffect"));
         Assert.Equal(1, Count("CoinPopUp"));
+
+        // A coin that the front and a corner of the car reach together counts once.
+        Object.Instantiate(prefab, new Vector3(Car.position.x + 0.5f, 1, 4), Quaternion.identity);
+        Frames(2);
+        Assert.Equal(" 4", Text("ScoreManager"));
     }
 
     [Fact]
@@ -176,7 +182,8 @@ public class TrackTests
         Assert.True(Find("NosImage_1").activeSelf);
         Assert.Equal(0, Count("Nos"));
         Assert.False(Find("NosImage1").activeSelf);
-        Ahead(nos);
+        // One that the front and a corner of the car reach together counts once.
+        Object.Instantiate(nos, new Vector3(Car.position.x + 0.5f, 1, 4), Quaternion.identity);
         Frames(2);
         Assert.True(Find("NosImage_2").activeSelf);
         Ahead(nos);
