@@ -6,19 +6,21 @@ using UnityEngine;
 public class EnemyCarMoveUp : MonoBehaviour
 {
     public static float CarMoveSpeed = 30f;
+    private float startX;
     // Start is called before the first frame update
     void Start()
     {
         CarMoveSpeed = 30f;
+        startX = transform.position.x;
     }
 
     // Update is called once per frame
     void Update()
     {
         
-        // Exact float compares only match cars that sit exactly on these x values; any other car
+        // The side comes from the x the car was hit at, exactly one of these values; any other car
         // takes the else branch and rises straight up.
-        if(gameObject.transform.position.x ==0)
+        if(startX ==0)
         {
             Vector3 EndPointtarget = new Vector3(gameObject.transform.position.x +100, gameObject.transform.position.y + 40, gameObject.transform.position.z +70 );
             // Lerp moves 3% of the way to a target that itself moves each frame, so the speed
@@ -27,25 +29,25 @@ public class EnemyCarMoveUp : MonoBehaviour
 
             
         }
-        else if(gameObject.transform.position.x ==3)
+        else if(startX ==3)
         {
             Vector3 EndPointtarget = new Vector3(gameObject.transform.position.x +100, gameObject.transform.position.y + 40, gameObject.transform.position.z +70 );
             gameObject.transform.position = Vector3.Lerp(gameObject.transform.position, EndPointtarget, CarMoveSpeed/1000 );
             
         }
-        else if(gameObject.transform.position.x ==5.5)
+        else if(startX ==5.5)
         {
            Vector3 EndPointtarget = new Vector3(gameObject.transform.position.x +100, gameObject.transform.position.y + 40, gameObject.transform.position.z +70 );
             gameObject.transform.position = Vector3.Lerp(gameObject.transform.position, EndPointtarget, CarMoveSpeed/1000 );
 
         }
-        else if(gameObject.transform.position.x ==-5.5)
+        else if(startX ==-5.5)
         {
             Vector3 EndPointtarget = new Vector3(gameObject.transform.position.x -100, gameObject.transform.position.y + 40, gameObject.transform.position.z +70 );
             gameObject.transform.position = Vector3.Lerp(gameObject.transform.position, EndPointtarget, CarMoveSpeed/1000 );
 
         }
-        else if(gameObject.transform.position.x ==-3)
+        else if(startX ==-3)
         {
             Vector3 EndPointtarget = new Vector3(gameObject.transform.position.x -100, gameObject.transform.position.y + 40, gameObject.transform.position.z +70 );
             gameObject.transform.position = Vector3.Lerp(gameObject.transform.position, EndPointtarget, CarMoveSpeed/1000 );

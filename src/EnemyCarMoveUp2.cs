@@ -6,44 +6,46 @@ using UnityEngine;
 public class EnemyCarMoveUp2 : MonoBehaviour
 {
     public static float CarMoveSpeed = 30f;
+    private float startX;
     // Start is called before the first frame update
     void Start()
     {
         CarMoveSpeed = 30f;
+        startX = transform.position.x;
     }
 
     // Update is called once per frame
     void Update()
     {
         
-        // As in EnemyCarMoveUp, only cars at an exact lane x are thrown sideways; any other car
+        // As in EnemyCarMoveUp, only cars hit at an exact lane x are thrown sideways; any other car
         // goes straight up.
-        if(gameObject.transform.position.x ==0)
+        if(startX ==0)
         {
             Vector3 EndPointtarget = new Vector3(gameObject.transform.position.x +100, gameObject.transform.position.y + 40, gameObject.transform.position.z  );
             gameObject.transform.position = Vector3.Lerp(gameObject.transform.position, EndPointtarget, CarMoveSpeed/500 );
 
             
         }
-        else if(gameObject.transform.position.x ==3)
+        else if(startX ==3)
         {
             Vector3 EndPointtarget = new Vector3(gameObject.transform.position.x +100, gameObject.transform.position.y + 40, gameObject.transform.position.z  );
             gameObject.transform.position = Vector3.Lerp(gameObject.transform.position, EndPointtarget, CarMoveSpeed/500 );
             
         }
-        else if(gameObject.transform.position.x ==5.5)
+        else if(startX ==5.5)
         {
            Vector3 EndPointtarget = new Vector3(gameObject.transform.position.x +100, gameObject.transform.position.y + 40, gameObject.transform.position.z  );
             gameObject.transform.position = Vector3.Lerp(gameObject.transform.position, EndPointtarget, CarMoveSpeed/500 );
 
         }
-        else if(gameObject.transform.position.x ==-5.5)
+        else if(startX ==-5.5)
         {
             Vector3 EndPointtarget = new Vector3(gameObject.transform.position.x -100, gameObject.transform.position.y + 40, gameObject.transform.position.z  );
             gameObject.transform.position = Vector3.Lerp(gameObject.transform.position, EndPointtarget, CarMoveSpeed/500 );
 
         }
-        else if(gameObject.transform.position.x ==-3)
+        else if(startX ==-3)
         {
             Vector3 EndPointtarget = new Vector3(gameObject.transform.position.x -100, gameObject.transform.position.y + 40, gameObject.transform.position.z  );
             gameObject.transform.position = Vector3.Lerp(gameObject.transform.position, EndPointtarget, CarMoveSpeed/500 );

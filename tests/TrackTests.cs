@@ -196,6 +196,7 @@ public class TrackTests
         Frames(10);
         Assert.True(bus.GetComponent<EnemyCarMoveUp>().enabled);
         Assert.True(bus.transform.position.y > 3);
+        Assert.True(bus.transform.position.x > 9);
         Assert.Equal(1, EnemyCarMove.noOfDestroyVehicle);
         Assert.Equal(1, EnemyCarMove.noOfDestroyBus);
         Assert.Equal(0f, Car.position.x);
@@ -224,6 +225,8 @@ public class TrackTests
         Assert.Equal(1, Count("DinamiteEffect"));
         Assert.Equal(1, EnemyCarMove.noOfDestroyVehicle);
         Assert.Equal(1, EnemyCarMove.noOfDestroyTruck);
+        Frames(2);
+        Assert.True(truck.transform.position.x > 12);
         Run("wait 7");
         Assert.Equal(0, DinamiteController.DinamitePickupValue);
         Assert.False(Find("DinamiteBar").activeSelf || Find("DinamiteParticle").activeSelf);
