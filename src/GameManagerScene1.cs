@@ -129,11 +129,12 @@ public class GameManagerScene1 : MonoBehaviour {
 
         if (DinamiteController.DinamitePickupValue == 1)
         {
+            // One coroutine a pickup, started while the bar is still hidden; it ends the pickup 7
+            // seconds later.
+            if (!DinamiteBar.activeSelf)
+                StartCoroutine(WaitAndActive4(7.0f));
             DinamiteParticle.SetActive(true);
             DinamiteBar.SetActive(true);
-            // Runs every frame while the value stays 1, so one coroutine starts per frame until
-            // WaitAndActive4 clears it 7 seconds later.
-            StartCoroutine(WaitAndActive4(7.0f));
         }
         // Each pickup count swaps one empty slot image for its filled one. The slots are not
         // updated once the timer is empty.
@@ -202,8 +203,7 @@ public class GameManagerScene1 : MonoBehaviour {
         }
     }
     /// <summary>
-    /// Ends the dynamite effect after 7 seconds. Setting the value to 0 is what stops Update from
-    /// starting more of these.
+    /// Ends the dynamite effect after 7 seconds. Hiding the bar lets the next pickup start another.
     /// </summary>
     IEnumerator WaitAndActive4(float waitTime)
     {

@@ -113,11 +113,12 @@ public class GameManagerScene2 : MonoBehaviour {
 
         if (DinamiteController.DinamitePickupValue == 1)
         {
+            // One coroutine a pickup, started while the bar is still hidden; it ends the pickup 7
+            // seconds later.
+            if (!DinamiteBar.activeSelf)
+                StartCoroutine(WaitAndActive4(7.0f));
             DinamiteParticle.SetActive(true);
             DinamiteBar.SetActive(true);
-            // Starts a new coroutine every frame while the value is 1, until one clears it after 7
-            // seconds.
-            StartCoroutine(WaitAndActive4(7.0f));
         }
         // Slot images change only while time remains.
         if (NosController.nosPickupValue == 1 && timebar.content.fillAmount > 0)
@@ -185,7 +186,7 @@ public class GameManagerScene2 : MonoBehaviour {
         }
     }
     /// <summary>
-    /// Clearing the value is what ends the per-frame restarts in Update.
+    /// Ends dynamite after 7 seconds; the hidden bar lets the next pickup start another.
     /// </summary>
     IEnumerator WaitAndActive4(float waitTime)
     {

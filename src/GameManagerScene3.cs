@@ -112,11 +112,12 @@ public class GameManagerScene3 : MonoBehaviour {
 
         if (DinamiteController.DinamitePickupValue == 1)
         {
+            // One coroutine a pickup, started while the bar is still hidden; it ends the pickup 7
+            // seconds later.
+            if (!DinamiteBar.activeSelf)
+                StartCoroutine(WaitAndActive4(7.0f));
             DinamiteParticle.SetActive(true);
             DinamiteBar.SetActive(true);
-            // A coroutine starts every frame while the value is 1. The first to finish, after 7
-            // seconds, resets it.
-            StartCoroutine(WaitAndActive4(7.0f));
         }
         // Slots update only while the timer bar is not empty.
         if (NosController.nosPickupValue == 1 && timebar.content.fillAmount > 0)
@@ -184,7 +185,7 @@ public class GameManagerScene3 : MonoBehaviour {
         }
     }
     /// <summary>
-    /// Ends dynamite after 7 seconds and stops the per-frame restarts.
+    /// Ends dynamite after 7 seconds; the hidden bar lets the next pickup start another.
     /// </summary>
     IEnumerator WaitAndActive4(float waitTime)
     {

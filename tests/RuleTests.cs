@@ -27,6 +27,25 @@ public class RuleTests
     }
 
     [Fact]
+    public void ADynamiteSoonAfterAnotherLastsItsOwnSevenSecondsOnEveryTrack()
+    {
+        foreach (string track in new[] { "GamePlay", "GamePlay2", "GamePlay3" })
+        {
+            Fresh();
+            Load(track);
+            Quiet();
+            GameObject dinamite = Find("DinamiteGenrator").GetComponent<NosGenrator>().Nos;
+            Ahead(dinamite);
+            Run("wait 7.5");
+            Assert.False(Find("DinamiteBar").activeSelf);
+            Ahead(dinamite);
+            Run("wait 6");
+            Assert.Equal(1, DinamiteController.DinamitePickupValue);
+            Assert.True(Find("DinamiteBar").activeSelf);
+        }
+    }
+
+    [Fact]
     public void CrashesShortenTheTimerDownToTwoSeconds()
     {
         Fresh();
