@@ -13,13 +13,13 @@ public class MenuTests
         Load("Menu");
         Assert.Equal("100", Text("coinText"));
         Assert.Equal("5", Text("destroyText"));
-        foreach (int coins in new[] { 10, 6 })
+        foreach (var (track, home, coins) in new[] { ("GamePlay", "GameOverManager1.HOME", 10), ("GamePlay3", "GameOverManager3.HOME", 6) })
         {
-            Load("GamePlay");
+            Load(track);
             ScoreManager.totalPoints = coins;
             EnemyCarMove.noOfDestroyVehicle = coins / 2;
             TimeOut();
-            Run("click GameOverManager1.HOME");
+            Run("click " + home);
         }
         Assert.Equal("116", Text("coinText"));
         Assert.Equal("13", Text("destroyText"));
