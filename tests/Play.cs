@@ -80,8 +80,8 @@ static class Play
         Frames(1);
     }
 
-    /// <summary>A pickup prefab placed just ahead of the car, in its lane.</summary>
-    public static GameObject Ahead(GameObject prefab) => Object.Instantiate(prefab, new Vector3(Car.position.x, 1, 4), Quaternion.identity);
+    /// <summary>A pickup prefab placed just ahead of the car, in its lane or that far to the side.</summary>
+    public static GameObject Ahead(GameObject prefab, float offset = 0) => Object.Instantiate(prefab, new Vector3(Car.position.x + offset, 1, 4), Quaternion.identity);
 
     public static GameObject Find(string name) => Engine.Objects.First(o => o.name == name);
 

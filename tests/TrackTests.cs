@@ -163,7 +163,7 @@ public class TrackTests
         Assert.Equal(1, Count("CoinPopUp"));
 
         // A coin that the front and a corner of the car reach together counts once.
-        Object.Instantiate(prefab, new Vector3(Car.position.x + 0.5f, 1, 4), Quaternion.identity);
+        Ahead(prefab, 0.5f);
         Frames(2);
         Assert.Equal(" 4", Text("ScoreManager"));
     }
@@ -183,7 +183,7 @@ public class TrackTests
         Assert.Equal(0, Count("Nos"));
         Assert.False(Find("NosImage1").activeSelf);
         // One that the front and a corner of the car reach together counts once.
-        Object.Instantiate(nos, new Vector3(Car.position.x + 0.5f, 1, 4), Quaternion.identity);
+        Ahead(nos, 0.5f);
         Frames(2);
         Assert.True(Find("NosImage_2").activeSelf);
         Ahead(nos);
