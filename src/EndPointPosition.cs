@@ -67,31 +67,21 @@ public class EndPointPosition : MonoBehaviour
             if(counter==1){
                 
 					if(levelNo ==2){
-						float x = 23;
 						// The new timer is a level bonus plus the unused time carried over; for
 						// example 23 + 4.2 gives 27.2 s.
-						float y = x + barTime;
-						TimerBar.waitTime = y;
+						TimerBar.waitTime = 23 + barTime;
 					}
 					if(levelNo ==3){
-						float x = 21;
-						float y = x + barTime;
-						TimerBar.waitTime = y;
+						TimerBar.waitTime = 21 + barTime;
 					}
 					if(levelNo ==4){
-						float x = 19;
-						float y = x + barTime;
-						TimerBar.waitTime = y;
+						TimerBar.waitTime = 19 + barTime;
 					}
 					if(levelNo % 2 == 0 && levelNo >=5){
-						float x = 21;
-						float y = x + barTime;
-						TimerBar.waitTime = y;
+						TimerBar.waitTime = 21 + barTime;
 					}
 					if(levelNo % 2 != 0 && levelNo >=5){
-						float x = 21.5f;
-						float y = x + barTime;
-						TimerBar.waitTime = y;
+						TimerBar.waitTime = 21.5f + barTime;
 					}
                 // A full bar together with the new waitTime gives the player the whole refilled
                 // time.
