@@ -132,11 +132,11 @@ public class GameOverManager2 : MonoBehaviour {
     /// </summary>
     public int timeCalculator2()
     {
-        float wT = 900 - EndPoint.transform.position.z;
+        float endpointPos = 900 - EndPoint.transform.position.z;
         int loopValue = 0;
-        while (wT >= 34.65f)
+        while (endpointPos >= 34.65f)
         {
-            wT = wT - 34.65f;
+            endpointPos = endpointPos - 34.65f;
             loopValue++;
         }
 

@@ -201,7 +201,7 @@ public class GameOverManager3 : MonoBehaviour
         // For example, z = 830 gives 70, which is two whole steps, so the method returns 28.
         float endpointPos = 900 - EndPoint.transform.position.z;
 
-        int lamp = 0;
+        int loopValue = 0;
 
         // If the end point is above 865.35, the loop never runs and the full 30 is returned. A
         // very large gap can make the result negative.
@@ -209,10 +209,10 @@ public class GameOverManager3 : MonoBehaviour
         {
             endpointPos -= 34.65f;
 
-            lamp++;
+            loopValue++;
         }
 
-        return 30 - lamp;
+        return 30 - loopValue;
         
 
     }
